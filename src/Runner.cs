@@ -32,10 +32,10 @@ namespace LansaLio
             Array.Reverse(binaries);
         }
         /// <summary>
-        /// The scan runs newest first, so the first higher version found is the newest installed
-        /// build.
+        /// The scan runs newest first: the same minor version wins, else the last higher version
+        /// found, which is the nearest.
         /// </summary>
-        private InstalledBinary determineImageToRun()
+        internal InstalledBinary determineImageToRun()
         {
             int candidate = -1;
             int sameMinorAvailable = -1;
@@ -48,7 +48,6 @@ namespace LansaLio
                 if (compared > 0)
                 {
                     candidate = i; // Installation version is higher than project version
-                    break;
                 }
                 else if (compared == 0) // exactly the same version!
                 {
@@ -78,12 +77,7 @@ namespace LansaLio
         internal static string licenseArg()
         {
             string launcherFile = System.Reflection.Assembly.GetExecutingAssembly().Location;
-            var identity = WindowsIdentity.GetCurrent();
-            var principal = new WindowsPrincipal(WindowsIdentity.GetCurrent());
-            var hasRootPrivileges = principal.IsInRole(WindowsBuiltInRole.Administrator);
-            // Administrators read the machine-wide registration and other users read their own, so
-            // the URL can differ per user.
-            var register = hasRootPrivileges ? RegisterLauncher.rootRegisterLauncher(launcherFile, true) : RegisterLauncher.userRegisterLauncher(launcherFile);
+            var register = registerLauncher(launcherFile);
             var licenseURL = register.getLicenseURL(register.getLicenseURL(""));
             var licenseTag = register.getLicenseTag(register.getLicenseTag(""));
             if (licenseURL.Length != 0)
@@ -123,6 +117,19 @@ namespace LansaLio
                 return "--alluser-dir \"" + directory + "\"";
             }
             return "";
+        }
+
+        /// <summary>
+        /// The registration that licenseArg reads and the Settings dialog writes.
+        /// </summary>
+        internal static RegisterLauncher registerLauncher(string launcherFile)
+        {
+            var identity = WindowsIdentity.GetCurrent();
+            var principal = new WindowsPrincipal(WindowsIdentity.GetCurrent());
+            var hasRootPrivileges = principal.IsInRole(WindowsBuiltInRole.Administrator);
+            // Administrators read the machine-wide registration and other users read their own, so
+            // the URL can differ per user.
+            return hasRootPrivileges ? RegisterLauncher.rootRegisterLauncher(launcherFile, true) : RegisterLauncher.userRegisterLauncher(launcherFile);
         }
 
         /// <summary>
