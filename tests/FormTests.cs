@@ -75,7 +75,7 @@ namespace LansaLio.Tests
             Assert.Null(StandIns.Hive.OpenSubKey(command));
 
             RegisterLauncher.rootRegisterLauncher(launcher, true).register();
-            var unregisteredGlobal = new Settings(true, false, false, launcher);
+            new Settings(true, false, false, launcher);
             Assert.Null(Microsoft.Win32.Registry.LocalMachine.OpenSubKey(command));
             Assert.Null(Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Classes\.bravoza"));
         }
