@@ -98,8 +98,9 @@ namespace LansaLio
 
             public String getProperty(String key)
             {
-                // The key is passed as a char array, which CharSet.Unicode marshals as UTF-16.
-                IntPtr p = InstallationInfoNative.getInstallationProperty32(m_HandleInfo,  m_Index, key.ToCharArray());
+                // The key is passed as a zero-terminated char array, which CharSet.Unicode marshals as
+                // UTF-16.
+                IntPtr p = InstallationInfoNative.getInstallationProperty32(m_HandleInfo,  m_Index, (key + "\0").ToCharArray());
                 // IntPtr better to string (after this no deref of p!)
                 String toRet = Marshal.PtrToStringUni(p);
                 return toRet;
@@ -158,7 +159,7 @@ namespace LansaLio
 
             public String getProperty(String key)
             {
-                IntPtr p = InstallationInfoNative.getInstallationProperty64(m_HandleInfo, m_Index, key.ToCharArray());
+                IntPtr p = InstallationInfoNative.getInstallationProperty64(m_HandleInfo, m_Index, (key + "\0").ToCharArray());
                 // IntPtr better to string (after this no deref of p!)
                 String toRet = Marshal.PtrToStringUni(p);
                 return toRet;

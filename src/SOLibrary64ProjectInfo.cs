@@ -43,11 +43,12 @@ namespace LansaLio
         }
 
         /// <summary>
-        /// The path is passed as UTF-16 chars; a zero handle means the file could not be opened.
+        /// The path is passed as zero-terminated UTF-16 chars; a zero handle means the file could
+        /// not be opened.
         /// </summary>
         public bool open(string projectName)
         {
-            m_HandleInfo = ProjectInfoNative.openProjectInfo32(projectName.ToCharArray());
+            m_HandleInfo = ProjectInfoNative.openProjectInfo32((projectName + "\0").ToCharArray());
             return (m_HandleInfo != 0);
         }
 
@@ -65,7 +66,7 @@ namespace LansaLio
         public String getProperty(String key)
         {
             // Calling this before a successful open() passes handle 0 to native code.
-            IntPtr p = ProjectInfoNative.getProjectInfoProperty32(m_HandleInfo, key.ToCharArray());
+            IntPtr p = ProjectInfoNative.getProjectInfoProperty32(m_HandleInfo, (key + "\0").ToCharArray());
             // IntPtr better to string (after this no deref of p!)
             String toRet = Marshal.PtrToStringUni(p);
             return toRet;
@@ -87,7 +88,7 @@ namespace LansaLio
 
         public bool open(string projectName)
         {
-            m_HandleInfo = ProjectInfoNative.openProjectInfo64(projectName.ToCharArray());
+            m_HandleInfo = ProjectInfoNative.openProjectInfo64((projectName + "\0").ToCharArray());
             return (m_HandleInfo != 0);
         }
 
@@ -103,7 +104,7 @@ namespace LansaLio
 
         public String getProperty(String key)
         {
-            IntPtr p = ProjectInfoNative.getProjectInfoProperty64(m_HandleInfo, key.ToCharArray());
+            IntPtr p = ProjectInfoNative.getProjectInfoProperty64(m_HandleInfo, (key + "\0").ToCharArray());
             // IntPtr better to string (after this no deref of p!)
             String toRet = Marshal.PtrToStringUni(p);
             return toRet;

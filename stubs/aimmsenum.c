@@ -14,13 +14,11 @@ typedef struct Entry { int block; char *key, *value; struct Entry *next; } Entry
 typedef struct Returned { uint16_t *text; struct Returned *next; } Returned;
 typedef struct { int blocks; Entry *entries; Returned *returned; } Info;
 
-/* Mono hands a char[] over without a terminator; at most the three low chars of the next object's
- * header can follow it before a zero. */
-static char *toUtf8(const uint16_t *text, int drop)
+/* Keys and paths arrive as zero-terminated UTF-16 strings. */
+static char *toUtf8(const uint16_t *text)
 {
     size_t n = 0, j = 0;
     while (text[n]) n++;
-    n = n > (size_t)drop ? n - drop : 0;
     char *out = malloc(n * 3 + 1);
     for (size_t i = 0; i < n; i++) {
         unsigned c = text[i];
@@ -93,20 +91,16 @@ static const uint16_t *property(int64_t handle, int block, const uint16_t *key)
 {
     Info *info = (Info *)(intptr_t)handle;
     if (!info) return 0;
-    for (int drop = 0; drop <= 3; drop++) {
-        char *name = toUtf8(key, drop);
-        Entry *e = info->entries;
-        while (e && (e->block != block || strcmp(e->key, name))) e = e->next;
-        free(name);
-        if (e) {
-            Returned *r = malloc(sizeof(Returned));
-            r->text = toUtf16((const unsigned char *)e->value);
-            r->next = info->returned;
-            info->returned = r;
-            return r->text;
-        }
-    }
-    return 0;
+    char *name = toUtf8(key);
+    Entry *e = info->entries;
+    while (e && (e->block != block || strcmp(e->key, name))) e = e->next;
+    free(name);
+    if (!e) return 0;
+    Returned *r = malloc(sizeof(Returned));
+    r->text = toUtf16((const unsigned char *)e->value);
+    r->next = info->returned;
+    info->returned = r;
+    return r->text;
 }
 
 int64_t openInstallationInfo(void)
@@ -135,12 +129,9 @@ const uint16_t *getInstallationProperty(int64_t handle, int32_t index, const uin
 
 int64_t openProjectInfo(const uint16_t *path)
 {
-    Info *info = 0;
-    for (int drop = 0; drop <= 3 && !info; drop++) {
-        char *name = toUtf8(path, drop);
-        info = readFile(name, 0);
-        free(name);
-    }
+    char *name = toUtf8(path);
+    Info *info = readFile(name, 0);
+    free(name);
     return (int64_t)(intptr_t)info;
 }
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
+using System.Diagnostics;
 using Xunit;
 
 namespace LansaLio.Tests
@@ -12,11 +12,13 @@ namespace LansaLio.Tests
         public void OpeningAProjectStartsTheFittingInstallationWithItsArguments()
         {
             StandIns.UseInstallations(StandIns.SampleList);
-            string project = StandIns.Project("version=4.82.1.0\n");
+            string folder = StandIns.NewFolder();
+            // A path of a multiple of 8 chars is followed by other data unless it is zero-terminated.
+            string project = Path.Combine(folder, new string('m', 8 - (folder.Length + 9) % 8) + ".bravoza");
+            File.WriteAllText(project, "version=4.82.1.0\n");
             string launched = StandIns.LaunchedFile("4.82");
 
-            typeof(Runner).Assembly.GetType("LansaLio.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static)
-                .Invoke(null, new object[] { new[] { project, "-x" } });
+            Process.Start(StandIns.LauncherPath, "\"" + project + "\" -x");
 
             Assert.Equal(new[] { Path.Combine(StandIns.Sample, "4.82", "Bin"), project, "-x" }, StandIns.Launched(launched));
         }
