@@ -1,6 +1,6 @@
 /* Stand-in for BRAVOZA's native enumeration DLL (aimmsenum-vc120_x64_Release.dll), which lists the
  * installed BRAVOZA versions and reads a project file's properties. It exports the seven entry points
- * that SOLibrary32.cs and SOLibrary64ProjectInfo.cs import. Installations come from the plain-text
+ * that InstallationInfo.cs and ProjectInfo.cs import. Installations come from the plain-text
  * list that the environment variable BRAVOZA_INSTALLATIONS names: blocks of key=value lines split by
  * a blank line, a relative path being taken from the list's folder. A project file is key=value lines.
  * Handles are pointers (0 = failure); returned strings belong to the handle until it is closed. */
