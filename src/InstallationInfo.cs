@@ -76,8 +76,7 @@ namespace LansaLio
 
         public int getNumberOfInstallations()
         {
-            int res = InstallationInfoNative.getNumberOfInstallations32(m_HandleInfo);
-            return res;
+            return InstallationInfoNative.getNumberOfInstallations32(m_HandleInfo);
         }
 
         public IPropertyMap getPropertyMap(int index)
@@ -101,9 +100,8 @@ namespace LansaLio
                 // The key is passed as a zero-terminated char array, which CharSet.Unicode marshals as
                 // UTF-16.
                 IntPtr p = InstallationInfoNative.getInstallationProperty32(m_HandleInfo,  m_Index, (key + "\0").ToCharArray());
-                // IntPtr better to string (after this no deref of p!)
-                String toRet = Marshal.PtrToStringUni(p);
-                return toRet;
+                // IntPtr to string (after this no deref of p!)
+                return Marshal.PtrToStringUni(p);
             }
         }
     };
@@ -138,8 +136,7 @@ namespace LansaLio
 
         public int getNumberOfInstallations()
         {
-            int res = InstallationInfoNative.getNumberOfInstallations64(m_HandleInfo);
-            return res;
+            return InstallationInfoNative.getNumberOfInstallations64(m_HandleInfo);
         }
 
         public IPropertyMap getPropertyMap(int index)
@@ -160,9 +157,8 @@ namespace LansaLio
             public String getProperty(String key)
             {
                 IntPtr p = InstallationInfoNative.getInstallationProperty64(m_HandleInfo, m_Index, (key + "\0").ToCharArray());
-                // IntPtr better to string (after this no deref of p!)
-                String toRet = Marshal.PtrToStringUni(p);
-                return toRet;
+                // IntPtr to string (after this no deref of p!)
+                return Marshal.PtrToStringUni(p);
             }
         }
     };

@@ -67,9 +67,8 @@ namespace LansaLio
         {
             // Calling this before a successful open() passes handle 0 to native code.
             IntPtr p = ProjectInfoNative.getProjectInfoProperty32(m_HandleInfo, (key + "\0").ToCharArray());
-            // IntPtr better to string (after this no deref of p!)
-            String toRet = Marshal.PtrToStringUni(p);
-            return toRet;
+            // IntPtr to string (after this no deref of p!)
+            return Marshal.PtrToStringUni(p);
         }
     }
 
@@ -105,9 +104,8 @@ namespace LansaLio
         public String getProperty(String key)
         {
             IntPtr p = ProjectInfoNative.getProjectInfoProperty64(m_HandleInfo, (key + "\0").ToCharArray());
-            // IntPtr better to string (after this no deref of p!)
-            String toRet = Marshal.PtrToStringUni(p);
-            return toRet;
+            // IntPtr to string (after this no deref of p!)
+            return Marshal.PtrToStringUni(p);
         }
     }
 }
