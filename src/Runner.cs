@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using LansaLio;
 using System.IO;
 using System.Diagnostics;
 using System.Security.Principal;
@@ -26,7 +25,7 @@ namespace LansaLio
             projectFile = _projectFile;
             projectArgs = args;
             
-            // sort appending with major, minor, revision
+            // sort ascending by major, minor, release, revision
             Array.Sort(binaries, new MyOrderingClass());
             // reverse order: so biggest first!
             Array.Reverse(binaries);
@@ -61,7 +60,7 @@ namespace LansaLio
             else
                 toSelect = sameMinorAvailable;
             if (toSelect == -1)
-                throw new System.Exception("No appropriate BRAVOZA image could be found");
+                throw new Exception("No appropriate BRAVOZA image could be found");
             return binaries[toSelect];
         }
 
@@ -78,8 +77,8 @@ namespace LansaLio
         {
             string launcherFile = System.Reflection.Assembly.GetExecutingAssembly().Location;
             var register = registerLauncher(launcherFile);
-            var licenseURL = register.getLicenseURL(register.getLicenseURL(""));
-            var licenseTag = register.getLicenseTag(register.getLicenseTag(""));
+            var licenseURL = register.getLicenseURL("");
+            var licenseTag = register.getLicenseTag("");
             if (licenseURL.Length != 0)
             {
                 string directory = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "/BRAVOZA/LauncherLicense"; // launcher license dir
@@ -124,7 +123,6 @@ namespace LansaLio
         /// </summary>
         internal static RegisterLauncher registerLauncher(string launcherFile)
         {
-            var identity = WindowsIdentity.GetCurrent();
             var principal = new WindowsPrincipal(WindowsIdentity.GetCurrent());
             var hasRootPrivileges = principal.IsInRole(WindowsBuiltInRole.Administrator);
             // Administrators read the machine-wide registration and other users read their own, so
